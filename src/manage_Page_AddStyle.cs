@@ -97,19 +97,19 @@ public class manage_Page_AddStyle : System.Web.UI.Page
         if (Request.Form["id"] != null)
         {
             sll.GetUpdate(model);
-            Response.Write("<script>alert('修改成功!');location.href='StyleManage.aspx';</script>");
+            Response.Write("<script>alert('修改成功!');location.href='PageStyle.aspx';</script>");
 
         }
         else
         {
 
             sll.GetInsert(model);
-            Response.Write("<script>alert('添加成功!');location.href='StyleManage.aspx';</script>");
+            Response.Write("<script>alert('添加成功!');location.href='PageStyle.aspx';</script>");
 
         }
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("StyleManage.aspx");
+        Response.Redirect("PageStyle.aspx");
     }
 }

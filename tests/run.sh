@@ -29,12 +29,11 @@ serve
 get() { curl -s "$url/$1" | tr -d '\n' | sed 's/> *</></g'; }
 rows() { grep -o 'menu=edit&sid=' | wc -l; }
 field() { sed -n "s/.*name=\"$1\" id=\"$1\" value=\"\([^\"]*\)\".*/\1/p"; }
-# Posts the form of page $1 back with its view state and the fields that follow.
+# Posts the form of page $1 back to it with its view state and the fields that follow.
 post() {
     local page
     page=$(get "$1")
-    shift
-    curl -s "$@" --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE <<< "$page")" \
+    curl -s "${@:2}" "$url/$1" --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE <<< "$page")" \
         --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION <<< "$page")" | tr -d '\n' | sed 's/> *</></g'
 }
 
@@ -52,7 +51,7 @@ test_list_and_paging() {
 
 test_page_selector() {
     local two
-    two=$(post PageStyle.aspx -d __EVENTTARGET=DropDownList1 -d DropDownList1=2 "$url/PageStyle.aspx")
+    two=$(post PageStyle.aspx -d __EVENTTARGET=DropDownList1 -d DropDownList1=2)
     [ "$(rows <<< "$two")" = 2 ] && grep -q '<span id="Nowpage">2</span>' <<< "$two"
 }
 
@@ -68,6 +67,32 @@ test_delete() {
         [ "$(db 'SELECT group_concat(id) FROM PageStyle')" = 1,2,3,4,5,6,7,8,9,10,11 ]
 }
 
+fields="-d StyleUrl=/skin/new/ -d DefaultTemplate=new.html -d NodeTemplate=node.html -d ShowImg=new.gif -d IsDefault=on"
+
+test_add_as_default() {
+    local answer
+    answer=$(post AddStyle.aspx -d Stylename=added $fields --data-urlencode Button1=添加风格)
+    grep -q "alert('添加成功!');location.href='PageStyle.aspx'" <<< "$answer" &&
+        [ "$(db "SELECT id, StyleUrl, DefaultTemplate, NodeTemplate, ShowImg FROM PageStyle WHERE IsDefault = 1")" = "13|/skin/new/|new.html|node.html|new.gif" ] &&
+        get "PageStyle.aspx?CurrentPage=2" | grep -q '<td>13</td><td>added</td><td>/skin/new/</td>'
+}
+
+test_edit_as_default() {
+    local form answer
+    form=$(get "AddStyle.aspx?menu=edit&sid=3")
+    grep -q '<title>修改黄页风格</title>' <<< "$form" && grep -q 'name="Button1" value="修改风格"' <<< "$form" &&
+        grep -q 'value="style3" name="Stylename"' <<< "$form" && grep -q 'value="node3.html" name="NodeTemplate"' <<< "$form" &&
+        answer=$(post "AddStyle.aspx?menu=edit&sid=3" -d ID=3 -d Stylename=edited $fields --data-urlencode Button1=修改风格) &&
+        grep -q "alert('修改成功!');location.href='PageStyle.aspx'" <<< "$answer" &&
+        [ "$(db "SELECT id, Stylename, ShowImg FROM PageStyle WHERE IsDefault = 1")" = "3|edited|new.gif" ] &&
+        [ "$(db "SELECT count(*) FROM PageStyle")" = 12 ]
+}
+
+test_back() {
+    [ "$(post AddStyle.aspx -d Stylename=unsaved $fields --data-urlencode Button2=返回 -o /dev/null -w '%{http_code} %{redirect_url}')" = "302 $url/PageStyle.aspx" ] &&
+        [ "$(db "SELECT count(*) FROM PageStyle")" = 12 ]
+}
+
 # Last, since it takes the permission away.
 test_permission() {
     stop
@@ -77,7 +102,7 @@ test_permission() {
 }
 
 passed=0 failed=0
-for t in test_list_and_paging test_page_selector test_flags test_delete test_permission; do
+for t in test_list_and_paging test_page_selector test_flags test_delete test_add_as_default test_edit_as_default test_back test_permission; do
     if $t; then passed=$((passed + 1)); echo "ok $t"; else failed=$((failed + 1)); echo "FAILED $t"; fi
 done
 echo "$passed passed, $failed failed"
