@@ -26,7 +26,8 @@ stop() { kill -- -$server 2>/dev/null; wait; }
 trap 'stop; rm -rf "$tmp"' EXIT
 serve
 
-get() { curl -s "$url/$1" | tr -d '\n' | sed 's/> *</></g'; }
+flat() { tr -d '\n' | sed 's/> *</></g'; }
+get() { curl -s "$url/$1" | flat; }
 rows() { grep -o 'menu=edit&sid=' | wc -l; }
 field() { sed -n "s/.*name=\"$1\" id=\"$1\" value=\"\([^\"]*\)\".*/\1/p"; }
 # Posts the form of page $1 back to it with its view state and the fields that follow.
@@ -34,7 +35,7 @@ post() {
     local page
     page=$(get "$1")
     curl -s "${@:2}" "$url/$1" --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE <<< "$page")" \
-        --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION <<< "$page")" | tr -d '\n' | sed 's/> *</></g'
+        --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION <<< "$page")" | flat
 }
 
 test_list_and_paging() {

@@ -1,6 +1,5 @@
 // Stand-in for the admin sign-in, which this site does not rebuild: every request is taken as
 // the one signed-in admin's, whose permissions are the names in the appSetting AdminPermissions.
-using System;
 using System.Configuration;
 
 namespace ZoomLa.BLL
