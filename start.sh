@@ -8,7 +8,7 @@ SITE=$(cd "${SITE:-src}" && pwd)
 RUN=${RUN:-run}
 mkdir -p "$RUN/logs" "$RUN/temp"
 sed -e "s/@PORT@/$PORT/" -e "s/@FCGI_PORT@/$((PORT + 1))/" nginx.conf > "$RUN/nginx.conf"
-trap 'kill $(jobs -p) 2>/dev/null' EXIT
+trap 'kill $(jobs -p) 2>/dev/null; wait' EXIT
 trap exit INT TERM
 fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$((PORT + 1)) &
 nginx -p "$RUN" -c nginx.conf -g 'daemon off;' &
