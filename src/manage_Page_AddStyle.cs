@@ -33,6 +33,13 @@ public class manage_Page_AddStyle : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        function.AccessRulo();
+        B_Admin bll = new B_Admin();
+        bll.CheckMulitLogin();
+        if (!bll.ChkPermissions("PageStyle"))
+        {
+            function.WriteErrMsg("没有权限进行此项操作");
+        }
 
         // Filled only on first load so that on postback the user's edits in the text boxes are not
         // overwritten.

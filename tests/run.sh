@@ -99,7 +99,10 @@ test_permission() {
     stop
     sed -i 's/value="PageStyle"/value="Other"/' "$tmp/site/web.config"
     serve
-    [ "$(get PageStyle.aspx)" = 没有权限进行此项操作 ]
+    [ "$(get PageStyle.aspx)" = 没有权限进行此项操作 ] && [ "$(get AddStyle.aspx)" = 没有权限进行此项操作 ] &&
+        [ "$(curl -s "$url/AddStyle.aspx" -d Stylename=denied $fields --data-urlencode Button1=添加风格)" = 没有权限进行此项操作 ] &&
+        [ "$(db "SELECT count(*) FROM PageStyle WHERE Stylename = 'denied'")" = 0 ] &&
+        curl -sI "$url/AddStyle.aspx" | grep -q 'charset=utf-8'
 }
 
 passed=0 failed=0

@@ -11,6 +11,7 @@ namespace ZoomLa.Common
 
         public static void WriteErrMsg(string msg)
         {
+            HttpContext.Current.Response.Charset = "utf-8";
             HttpContext.Current.Response.Write(msg);
             HttpContext.Current.Response.End();
         }
