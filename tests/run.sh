@@ -30,10 +30,9 @@ flat() { tr -d '\n' | sed 's/> *</></g'; }
 get() { curl -s "$url/$1" | flat; }
 rows() { grep -o 'menu=edit&sid=' | wc -l; }
 field() { sed -n "s/.*name=\"$1\" id=\"$1\" value=\"\([^\"]*\)\".*/\1/p"; }
-# Posts the form of page $1 back to it with its view state and the fields that follow.
+# Posts the form of page $1 (or the one in $page) back to it with its view state and the fields that follow.
 post() {
-    local page
-    page=$(get "$1")
+    local page=${page:-$(get "$1")}
     curl -s "${@:2}" "$url/$1" --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE <<< "$page")" \
         --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION <<< "$page")" | flat
 }
@@ -96,11 +95,13 @@ test_back() {
 
 # Last, since it takes the permission away.
 test_permission() {
+    local page
+    page=$(get AddStyle.aspx)
     stop
     sed -i 's/value="PageStyle"/value="Other"/' "$tmp/site/web.config"
     serve
     [ "$(get PageStyle.aspx)" = 没有权限进行此项操作 ] && [ "$(get AddStyle.aspx)" = 没有权限进行此项操作 ] &&
-        [ "$(curl -s "$url/AddStyle.aspx" -d Stylename=denied $fields --data-urlencode Button1=添加风格)" = 没有权限进行此项操作 ] &&
+        [ "$(post AddStyle.aspx -d Stylename=denied $fields --data-urlencode Button1=添加风格)" = 没有权限进行此项操作 ] &&
         [ "$(db "SELECT count(*) FROM PageStyle WHERE Stylename = 'denied'")" = 0 ] &&
         curl -sI "$url/AddStyle.aspx" | grep -q 'charset=utf-8'
 }
