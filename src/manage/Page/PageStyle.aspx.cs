@@ -71,15 +71,12 @@ namespace manage.Page
             Styleable.DataBind();
             Allnum.Text = dt.DefaultView.Count.ToString();
             pagecount = pds.PageCount;
-            // num, tmep and temp are the previous, next and last page numbers. For page 3 of 5
-            // they are 2, 4 and 5.
-            int num = currentpage - 1;
-            int tmep = currentpage + 1;
-            int temp = pagecount;
+            int previous = currentpage - 1;
+            int next = currentpage + 1;
             // On the last page, the next link points at pagecount and is disabled.
             if (pagecount <= currentpage)
             {
-                tmep = pagecount;
+                next = pagecount;
                 Downpage.Enabled = false;
             }
             else
@@ -87,9 +84,9 @@ namespace manage.Page
                 Downpage.Enabled = true;
             }
             // Nextpage carries the 上一页 link, so it is disabled on page 1.
-            if (num <= 0)
+            if (previous <= 0)
             {
-                num = 0;
+                previous = 0;
                 Nextpage.Enabled = false;
             }
             else
@@ -98,9 +95,9 @@ namespace manage.Page
             }
             // Page 0 is sent on purpose, because the check above turns it into page 1.
             Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-            Nextpage.Text = "<a href=?Currentpage=" + num.ToString() + ">上一页</a>";
-            Downpage.Text = "<a href=?Currentpage=" + tmep.ToString() + ">下一页</a>";
-            Endpage.Text = "<a href=?Currentpage=" + temp.ToString() + ">尾页</a>";
+            Nextpage.Text = "<a href=?Currentpage=" + previous.ToString() + ">上一页</a>";
+            Downpage.Text = "<a href=?Currentpage=" + next.ToString() + ">下一页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + pagecount.ToString() + ">尾页</a>";
             PageSize.Text = pagecount.ToString();
             Nowpage.Text = currentpage.ToString();
             // The items are added only on the first load. Adding them on a postback would
