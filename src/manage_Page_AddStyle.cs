@@ -60,10 +60,10 @@ public class manage_Page_AddStyle : System.Web.UI.Page
                 NodeTemplate.Text = modtemp.NodeTemplate;
                 // The stored flag is an int, where 1 means default and any other value means not
                 // default.
-                IsDefault.Checked = (modtemp.IsDefault == 1 ? true : false);
+                IsDefault.Checked = modtemp.IsDefault == 1;
                 // Added only here on first load and never recreated on postback; its posted value
                 // is what tells the save handler to update rather than insert.
-                System.Web.UI.WebControls.HiddenField content = new HiddenField();
+                HiddenField content = new HiddenField();
                 content.ID = "ID";
                 content.Value = modtemp.id.ToString();
                 form1.Controls.Add(content);

@@ -111,7 +111,6 @@ namespace manage.Page
             }
             string menu = DataSecurity.FilterBadChar(Request.QueryString["menu"]);
             id = DataConverter.CLng(Request.QueryString["id"]);
-            int UserID = DataConverter.CLng(Request.QueryString["userid"]);
             if (menu == "del" && id > 0)
             {
                 pll.DelPagestyle(id);
